@@ -71,6 +71,7 @@ namespace Renraro.Common
         {
             _con = db._con;
             _tran = db._tran;
+            _dataFactory = db._dataFactory;
         }
         /// <summary>
         /// 解放
@@ -130,6 +131,7 @@ namespace Renraro.Common
                 return;
             }
             this._tran.Rollback( );
+            this._tran = this._con.BeginTransaction( );
         }
 
 

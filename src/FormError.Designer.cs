@@ -50,7 +50,7 @@ namespace Renraro.Common
             this.textBoxDetail.ReadOnly = true;
             this.textBoxDetail.ScrollBars = System.Windows.Forms.ScrollBars.Both;
             this.textBoxDetail.Size = new System.Drawing.Size( 400, 150 );
-            this.textBoxDetail.TabIndex = 2;
+            this.textBoxDetail.TabIndex = 3;
             this.textBoxDetail.WordWrap = false;
             // 
             // buttonOK
@@ -59,7 +59,7 @@ namespace Renraro.Common
             this.buttonOK.Location = new System.Drawing.Point( 327, 227 );
             this.buttonOK.Name = "buttonOK";
             this.buttonOK.Size = new System.Drawing.Size( 85, 33 );
-            this.buttonOK.TabIndex = 3;
+            this.buttonOK.TabIndex = 2;
             this.buttonOK.Text = "OK";
             this.buttonOK.UseVisualStyleBackColor = true;
             // 

@@ -36,6 +36,11 @@ namespace Renraro.Common
         private DbProviderFactory _dataFactory;
 
         /// <summary>
+        /// 他のDbUtilの接続・トランザクションを共有しているか(共有時は解放で閉じない)
+        /// </summary>
+        private Boolean _share;
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="connection"></param>
@@ -72,17 +77,13 @@ namespace Renraro.Common
             _con = db._con;
             _tran = db._tran;
             _dataFactory = db._dataFactory;
+            _share = true;
         }
         /// <summary>
         /// 解放
         /// </summary>
         public void Dispose( )
         {
-            if(this._tran != null)
-            {
-                this._tran.Rollback( );
-                this._tran = null;
-            }
             if(_reader != null && !_reader.IsClosed)
             {
                 _reader.Close( );
@@ -92,10 +93,21 @@ namespace Renraro.Common
             {
                 _cmd = null;
             }
-            if(this._con != null)
+            try
             {
-                this._con.Close( );
-                this._con = null;
+                if(this._tran != null && !this._share)
+                {
+                    this._tran.Rollback( );
+                    this._tran = null;
+                }
+            }
+            finally
+            {
+                if(this._con != null && !this._share)
+                {
+                    this._con.Close( );
+                    this._con = null;
+                }
             }
         }
 
@@ -119,6 +131,10 @@ namespace Renraro.Common
 
             this._tran.Commit( );
             this._tran = this._con.BeginTransaction( );
+            if(this._cmd != null)
+            {
+                this._cmd.Transaction = this._tran;
+            }
         }
 
         /// <summary>
@@ -132,6 +148,10 @@ namespace Renraro.Common
             }
             this._tran.Rollback( );
             this._tran = this._con.BeginTransaction( );
+            if(this._cmd != null)
+            {
+                this._cmd.Transaction = this._tran;
+            }
         }
 
 
@@ -336,7 +356,7 @@ namespace Renraro.Common
             Dictionary<String, Object> ret = new Dictionary<string, object>( );
             for(Int32 i = 0; i < reader.FieldCount; i++)
             {
-                ret.Add( reader.GetName( i ), reader[ i ] );
+                ret[ reader.GetName( i ) ] = reader[ i ];
             }
             return ret;
         }

@@ -69,19 +69,27 @@ namespace Renraro.Common.Tests
         }
 
         /// <summary>
-        /// ロールバックで登録が取り消され、その後も使え、エラーなく解放できる
+        /// ロールバックで登録が取り消され、その後も同じコマンドが使え、リーダが開いたままでも解放で接続が閉じる
         /// </summary>
         [Fact]
         public void RollbackUndoesInsert( )
         {
+            DbConnection con;
             using(DbUtil db = new DbUtil( Connection, Provider ))
             {
                 db.ExecuteNonQuery( "CREATE TEMP TABLE dbutil_temp ( id integer )" );
+                db.InitCommand( "INSERT INTO dbutil_temp ( id ) VALUES ( 1 )" );
+                db.ExecuteNonQuery( );
                 db.Commit( );
-                db.ExecuteNonQuery( "INSERT INTO dbutil_temp ( id ) VALUES ( 1 )" );
+                db.ExecuteNonQuery( );
                 db.Rollback( );
-                Assert.Equal( 0L, db.ExecuteScalar( "SELECT count(*) FROM dbutil_temp" ) );
+                Assert.Equal( 1L, db.ExecuteScalar( "SELECT count(*) FROM dbutil_temp" ) );
+                db.ExecuteNonQuery( );
+                Assert.Equal( 2L, db.ExecuteScalar( "SELECT count(*) FROM dbutil_temp" ) );
+                con = db.GetConnection( );
+                db.ExecuteReader( "SELECT id FROM dbutil_temp" );
             }
+            Assert.Equal( ConnectionState.Closed, con.State );
         }
 
         /// <summary>
@@ -102,19 +110,22 @@ namespace Renraro.Common.Tests
         }
 
         /// <summary>
-        /// コピーしたDbUtilのDataAdapterでDataTableを埋める
+        /// コピーしたDbUtilのDataAdapterでDataTableを埋め、コピーを解放しても元は使える
         /// </summary>
         [Fact]
         public void CopyCreatesDataAdapter( )
         {
             using(DbUtil db = new DbUtil( Connection, Provider ))
             {
-                DbUtil copy = new DbUtil( db );
-                DbDataAdapter adapter = copy.CreateDataAdapter( );
-                adapter.SelectCommand = copy.CreateCommand( "SELECT 1 AS one UNION ALL SELECT 2" );
                 DataTable table = new DataTable( );
-                adapter.Fill( table );
+                using(DbUtil copy = new DbUtil( db ))
+                {
+                    DbDataAdapter adapter = copy.CreateDataAdapter( );
+                    adapter.SelectCommand = copy.CreateCommand( "SELECT 1 AS one UNION ALL SELECT 2" );
+                    adapter.Fill( table );
+                }
                 Assert.Equal( 2, table.Rows.Count );
+                Assert.Equal( 1, db.ExecuteScalar( "SELECT 1" ) );
             }
         }
     }

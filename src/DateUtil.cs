@@ -368,7 +368,23 @@ namespace Renraro.Common
         /// <returns></returns>
         public static int GetMonthSpan( string fromDate, string toDate )
         {
-            return DateUtil.GetDaySpan( fromDate, toDate ) / 30;
+            if(DateUtil.GetDaySpan( fromDate, toDate ) == 0)
+            {
+                return 0;
+            }
+
+            DateTime from = DateUtil.ParseDate( fromDate );
+            DateTime to = DateUtil.ParseDate( toDate );
+            int months = ( to.Year - from.Year ) * 12 + to.Month - from.Month;
+            if(months > 0 && from.AddMonths( months ) > to)
+            {
+                months--;
+            }
+            else if(months < 0 && from.AddMonths( months ) < to)
+            {
+                months++;
+            }
+            return months;
         }
 
         /// <summary>

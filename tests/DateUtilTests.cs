@@ -45,6 +45,7 @@ namespace Renraro.Common.Tests
             Assert.Equal( 60, DateUtil.GetDaySpan( "2024/01/01", "2024/03/01" ) );
             Assert.Equal( 8, DateUtil.GetWeekSpan( "2024/01/01", "2024/03/01" ) );
             Assert.Equal( 2, DateUtil.GetMonthSpan( "2024/01/01", "2024/03/01" ) );
+            Assert.Equal( 2, DateUtil.GetMonthSpan( "2023/01/01", "2023/03/01" ) );
             Assert.Equal( 0, DateUtil.GetDaySpan( "abc", "2024/03/01" ) );
             Assert.Equal( 0, DateUtil.GetDaySpan( "2024/01/01", "" ) );
         }

@@ -84,6 +84,7 @@ namespace Renraro.Common
                 line.Append(
                     StringUtil.KaraTo( c.Value, "" ).
                     Replace( ",", " " ).
+                    Replace( this._split.ToString( ), " " ).
                     Replace( "\"", "" ).
                     Replace( "\r\n", "" ).
                     Replace( "\n", "" ) );

@@ -76,6 +76,7 @@ namespace Renraro.Common
             ret = x.ShowDialog( );
             if(ret == DialogResult.Cancel)
             {
+                x.Dispose( );
                 return true;
             }
 
@@ -90,9 +91,11 @@ namespace Renraro.Common
             ret = fd.ShowDialog( );
             if(ret == DialogResult.Cancel)
             {
+                fd.Dispose( );
                 return true;
             }
             String saveName = fd.FileName;
+            fd.Dispose( );
 
             //ダウンロード
             HttpUtil http = new HttpUtil( );
@@ -149,7 +152,7 @@ namespace Renraro.Common
 
             foreach(HtmlElement elem in elements)
             {
-                if(StringUtil.IsKara( tagName ) && !StringUtil.IsKara( elem.TagName ))
+                if(StringUtil.IsKara( tagName ) && StringUtil.IsKara( elem.TagName ))
                 {
                     continue;
                 }

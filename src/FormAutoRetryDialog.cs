@@ -42,6 +42,7 @@ namespace Renraro.Common
         /// <param name="e">イベントの発生時の状況を特定する情報</param>
         private void buttonYes_Click( object sender, EventArgs e )
         {
+            this.timer.Stop( );
             this.DialogResult = DialogResult.Yes;
         }
 
@@ -52,6 +53,7 @@ namespace Renraro.Common
         /// <param name="e">イベントの発生時の状況を特定する情報</param>
         private void buttonNo_Click( object sender, EventArgs e )
         {
+            this.timer.Stop( );
             this.DialogResult = DialogResult.No;
         }
 
@@ -66,6 +68,7 @@ namespace Renraro.Common
             this.labelSecond.Text = _wait.ToString( );
             if(this._wait == 0)
             {
+                this.timer.Stop( );
                 this.DialogResult = DialogResult.Yes;
             }
         }

@@ -71,17 +71,17 @@ namespace Renraro.Common
             msg.Append( ")\n\nダウンロードしますか？" );
 
 
-            FormCheckVersion x = new FormCheckVersion( );
-            x.Init( msg.ToString( ) );
-            ret = x.ShowDialog( );
+            FormCheckVersion form = new FormCheckVersion( );
+            form.Init( msg.ToString( ) );
+            ret = form.ShowDialog( );
             if(ret == DialogResult.Cancel)
             {
-                x.Dispose( );
+                form.Dispose( );
                 return true;
             }
 
-            bool isSetup = x.Setup;
-            x.Close( );
+            bool isSetup = form.Setup;
+            form.Close( );
 
             SaveFileDialog fd = new SaveFileDialog( );
             fd.FileName = "Setup.exe";

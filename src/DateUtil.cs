@@ -13,7 +13,7 @@ namespace Renraro.Common
         /// <summary>
         /// 1日あたりのTicks
         /// </summary>
-        private const long DayOfTicks = 864000000000;
+        private const long DayOfTicks = TimeSpan.TicksPerDay;
         /// <summary>
         /// 最初の日(チックス->ユリウス日変換時に使用する)
         /// </summary>
@@ -252,7 +252,7 @@ namespace Renraro.Common
 
             try
             {
-                DateTime dt = DateUtil.ParseDate( dateString, format );
+                DateUtil.ParseDate( dateString, format );
                 return true;
             }
             catch(FormatException)

@@ -342,8 +342,7 @@ namespace Renraro.Common
         /// </summary>
         public DbDataAdapter CreateDataAdapter( )
         {
-            DbDataAdapter da = _dataFactory.CreateDataAdapter( );
-            return da;
+            return _dataFactory.CreateDataAdapter( );
         }
 
         /// <summary>

@@ -81,7 +81,7 @@ namespace Renraro.Common
             }
 
             bool isSetup = form.Setup;
-            form.Close( );
+            form.Dispose( );
 
             SaveFileDialog fd = new SaveFileDialog( );
             fd.FileName = "Setup.exe";
@@ -259,6 +259,7 @@ namespace Renraro.Common
             FormError f = new FormError( );
             f.Init( title, msg1, msg2 );
             f.ShowDialog( );
+            f.Dispose( );
         }
 
         /// <summary>
